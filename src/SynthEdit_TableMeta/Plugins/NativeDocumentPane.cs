@@ -8,7 +8,7 @@ using System.Windows.Input;
 
 namespace SynthEditCli
 {
-	public class NativeDocumentPane : HwndHost, IKeyboardInputSink, IKeyboardInputSite
+	public partial class NativeDocumentPane : HwndHost, IKeyboardInputSink, IKeyboardInputSite
 	{
         public NativeDocumentPane()
 		{

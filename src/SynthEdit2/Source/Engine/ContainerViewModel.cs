@@ -6,7 +6,7 @@ using System.Windows.Threading;
 using System.Windows.Interop;
 using SynthEdit.Win32;
 
-public class ContainerViewModel : CugViewModel
+public partial class ContainerViewModel : CugViewModel
 {
    public event EventHandler DoScreenshotEvent;
    public event EventHandler DoDeleteContainerEvent;

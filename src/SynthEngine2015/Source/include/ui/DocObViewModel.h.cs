@@ -183,5 +183,5 @@ public abstract class DocObViewModel : NotifiableManaged, System.ComponentModel.
         set { }
     }
 
-protected unsafe CDocOb* docObject_;
+protected internal unsafe CDocOb* docObject_;
     };
