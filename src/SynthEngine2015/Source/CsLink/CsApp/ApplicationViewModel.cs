@@ -201,6 +201,7 @@ public partial class ApplicationViewModel : NotifiableManaged, System.ComponentM
 
     public string Title
     {
+        get { unsafe { return Document() == null ? "" : Document()->GetTitle(); } }
         set {}
     }
 
