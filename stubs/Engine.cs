@@ -32,11 +32,12 @@ internal static unsafe class EngineMemory
     }
 }
 
-// Notifiable: a listener; onNotify_ stands for its C++ virtual OnNotify.
+// Notifiable: a listener; onNotify_ stands for its C++ virtual OnNotify, a
+// delegate*<Notifiable*, Notifier*, int, void*, void> (kept as void*: Mono cannot lay out that field type).
 [StructLayout(LayoutKind.Sequential, Size = 16)]
 public unsafe struct Notifiable
 {
-    public delegate*<Notifiable*, Notifier*, int, void*, void> onNotify_;
+    public void* onNotify_;
 }
 
 public unsafe struct Notifier
@@ -62,7 +63,7 @@ public unsafe struct Notifier
             foreach (IntPtr l in listeners.ToArray())
             {
                 if (listeners.Contains(l))
-                    ((Notifiable*)l)->onNotify_((Notifiable*)l, self, lHint, pHint);
+                    ((delegate*<Notifiable*, Notifier*, int, void*, void>)((Notifiable*)l)->onNotify_)((Notifiable*)l, self, lHint, pHint);
             }
         }
     }

@@ -7,7 +7,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // The host's part: a document on the stand-in engine (a top container with two modules, a
-// sub-container holding one module, and a line), opened by an ApplicationViewModel as the native
+// sub-container holding one module, and a line; the first module has two plugs), opened by an ApplicationViewModel as the native
 // editor opens it. The shell is absent: no IMainWindow implementation can load here (see README).
 unsafe class TestDocument
 {
@@ -24,6 +24,8 @@ unsafe class TestDocument
     {
         Top = (CContainer*)CDocOb.HandleToObject_Fn(Doc->handle_);
         Module1 = Top->AddModule();
+        Module1->AddPlug();
+        Module1->AddPlug();
         Module2 = Top->AddModule();
         Sub = CContainer.Create_Fn(Top);
         Inner = Sub->AddModule();

@@ -15,7 +15,7 @@ public unsafe struct NotifiableHelper
     {
         NotifiableHelper* helper = (NotifiableHelper*)Marshal.AllocHGlobal(sizeof(NotifiableHelper));
         *helper = default(NotifiableHelper);
-        helper->notifiable_.onNotify_ = &OnNotify;
+        helper->notifiable_.onNotify_ = (delegate*<Notifiable*, Notifier*, int, void*, void>)&OnNotify;
         helper->owner_ = GCHandle.ToIntPtr(GCHandle.Alloc(owner));
         return helper;
     }
