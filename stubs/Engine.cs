@@ -146,7 +146,9 @@ public unsafe struct CUG
     public CDocOb docOb_;
     IntPtr parameters_;
     IntPtr plugs_;
+    public NativeGuiModule* guiModule_; // its legacy GUI, when it has one: the host sets it
 
+    public NativeGuiModule* getGuiModule() { return guiModule_; }
     public int getParameterCount() { return EngineMemory.Get<List<IntPtr>>(ref parameters_).Count; }
     public IGuiHostParameter* getParameter(int index) { return (IGuiHostParameter*)EngineMemory.Get<List<IntPtr>>(ref parameters_)[index]; }
     public int getPlugCount() { return EngineMemory.Get<List<IntPtr>>(ref plugs_).Count; }

@@ -2,18 +2,29 @@ using System;
 
 partial class GuiModuleNonVisibile
 {
+    // Stands in for the editor's view around the module, so its legacy GUI can find its ITopView.
     unsafe public bool BuildWidget(ITopView * topView, NativeObjectList * new_objects)
     {
-        throw new NotImplementedException();
+        if (emulatedParent != null)
+            ParentProxieNonVisible.Destroy(emulatedParent);
+
+        emulatedParent = ParentProxieNonVisible.Create(topView);
+        return emulatedParent != null;
     }
 
     void OnModuleDeleted(object sender, EventArgs e)
     {
-        throw new NotImplementedException();
+        ReleaseResources();
     }
 
-    public void ReleaseResources()
+    unsafe public void ReleaseResources()
     {
-        throw new NotImplementedException();
+        cugViewModel_.DoCloseEvent -= OnModuleDeleted;
+
+        if (emulatedParent != null)
+        {
+            ParentProxieNonVisible.Destroy(emulatedParent);
+            emulatedParent = null;
+        }
     }
 }

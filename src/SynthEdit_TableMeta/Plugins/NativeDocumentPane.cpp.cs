@@ -5,9 +5,11 @@ namespace SynthEditCli
 {
 	public partial class NativeDocumentPane
 	{
-		protected override HandleRef BuildWindowCore(HandleRef hwndParent)
+		// The MDI client: the document frames are made in it as its children.
+		protected override unsafe HandleRef BuildWindowCore(HandleRef hwndParent)
 		{
-			throw new NotImplementedException();
+			void * mdiClient = MainWnd.CreateMDIClient_Fn((void *)hwndParent.Handle);
+			return new HandleRef(this, (IntPtr)mdiClient);
 		}
 	}
 }

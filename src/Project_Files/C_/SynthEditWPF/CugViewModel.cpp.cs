@@ -1,5 +1,6 @@
 using System;
 using System.Windows;
+using System.Windows.Controls;
 
 public partial class CugViewModel
 {
@@ -31,8 +32,35 @@ public partial class CugViewModel
         CSynthEditApp.AfxGetApp_Fn()->getCommands()->Execute(docObject_, CommandMgr.ID_EDIT_CLEAR, &description);
     }
 
+    // The module's element, made by the shell: a container is a structure group; a module is a panel
+    // with its plugs and its legacy GUI, hosted in a window when it shows one.
     public override unsafe FrameworkElement createDisplayObjectWpf(ITopView* topView, std.ap* new_objects)
     {
-        throw new System.NotImplementedException();
+        IMainWindow shell = (IMainWindow)System.Windows.Application.Current.MainWindow;
+
+        if (docObject_->kind_ == DocObKind.Container)
+            return shell.CreateStructureGroup(this);
+
+        StackPanel panel = shell.CreateModule(this);
+        for (int i = 0; i < Plugs_.Count; ++i)
+            panel.Children.Add(shell.CreatePlug(Plugs_[i], Handle(), i));
+
+        NativeGuiModule* gui = ((CUG*)docObject_)->getGuiModule();
+        ILegacyGuiModule legacy;
+        if (gui != null)
+        {
+            GuiModuleHwndHost host = new GuiModuleHwndHost(this, gui);
+            panel.Children.Add(host);
+            legacy = host;
+        }
+        else
+        {
+            GuiModuleNonVisibile nonVisible = new GuiModuleNonVisibile(this, gui);
+            panel.Children.Add(nonVisible);
+            legacy = nonVisible;
+        }
+        legacy.BuildWidget(topView, (NativeObjectList*)new_objects);
+
+        return panel;
     }
 }

@@ -54,14 +54,17 @@ public unsafe struct WpfHostWindow
         }
     }
 
+    // The frame that shows the view: its window is the view window's parent.
     public static IFrameWnd* VisualObWpfView_GetFrameWnd_Fn(CVisualObWpfView* view)
     {
-        throw new System.NotImplementedException();
+        return MainWnd.GetFrame_Fn(MainWnd.GetParent_Fn(view->WindowID));
     }
 
+    // The view a frame shows: the view of its first child window, as MFC's frame finds its pane.
     public static CVisualObWpfView* GetVisualObWpfView_Fn(IFrameWnd* frame)
     {
-        throw new System.NotImplementedException();
+        NativeWindowHandle* pane = MainWnd.GetWindow_Fn(frame->WindowID, MainWnd.GW_CHILD);
+        return pane == null ? null : MainWnd.GetView_Fn(pane);
     }
 }
 

@@ -18,8 +18,15 @@ public partial class ApplicationViewModel
         NotifyPropertyChanged(propertyName->ToString());
     }
 
+    // Brings the object's open view to the front, else has the engine make a frame for it and hands that to the shell.
     public unsafe void OpenView(CDocOb* p_object, int view_flag, std.an* p_title, int p_window_icon)
     {
-        throw new System.NotImplementedException();
+        if (mainWindow_.ViewToFront(p_object->handle_, view_flag))
+            return;
+
+        void* frame = MainWnd.CreateMDIChild_Fn(p_title->ToString(), p_window_icon);
+        int* rect = stackalloc int[4];
+        MainWnd.GetWindowRect_Fn(frame, rect);
+        mainWindow_.AddView((IntPtr)frame, rect[1], rect[0], rect[3], rect[2]);
     }
 }
