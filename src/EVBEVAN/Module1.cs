@@ -2787,7 +2787,7 @@ internal partial class Module1
                         }
                         catch (OutOfMemoryException)
                         {
-                            IntPtr newSize = new IntPtr(*(int*)__pexit_list_size * 4 + 8);
+                            IntPtr newSize = new IntPtr(*(int*)__pexit_list_size * 4 + 16);
                             IntPtr oldBlock = new IntPtr((void*)structPtr);
                             IntPtr newBlock = Marshal.ReAllocHGlobal(oldBlock, newSize);
                             structPtr2 = (delegate*<void>*)((nint)newBlock.ToPointer() - (nint)structPtr + (nint)structPtr2);
