@@ -1,7 +1,7 @@
 // Stand-ins for the C++/CLI runtime support that the compiler linked into this assembly
-// (<CrtImplementationDetails>, here namespace g, and the __scrt_* start-up state), and for the
-// gcroot<T> slots of its native objects: each slot holds a GCHandle, read and written by Module1
-// as *(int*)slot, and sized as an IntPtr so that a 64-bit handle fits too.
+// (<CrtImplementationDetails>, here namespace CrtImplementationDetails, and the __scrt_* start-up
+// state), and for the gcroot<T> slots of its native objects: each slot holds a GCHandle, read and
+// written by Module1 as *(int*)slot, and sized as an IntPtr so that a 64-bit handle fits too.
 using System;
 using System.Runtime.InteropServices;
 
@@ -10,23 +10,16 @@ public enum __scrt_native_startup_state { uninitialized, initializing, initializ
 public struct PostDllMain { }
 public struct PostRawDllMain { }
 
-// gcroot slots: bg ContainerViewModel, bj ApplicationViewModel, bn NotifiableManaged, gk ParameterViewModel,
-// he GuiModuleHwndHost, hh (its target is only freed), ii Canvas, jo String
-public struct bg { IntPtr handle_; }
-public struct bj { IntPtr handle_; }
-public struct bn { IntPtr handle_; }
-public struct gk { IntPtr handle_; }
-public struct he { IntPtr handle_; }
+// gcroot<T>: a native object's slot holding a GCHandle to a T; hh is such a slot whose target is only freed
+public struct gcroot<T> { IntPtr handle_; }
 public struct hh { IntPtr handle_; }
-public struct ii { IntPtr handle_; }
-public struct jo { IntPtr handle_; }
 
-namespace g
+namespace CrtImplementationDetails
 {
     public enum Progress { NotStarted, Started, Finished }
 
     [StructLayout(LayoutKind.Sequential)]
-    public struct LanguageSupport { jo message_; }
+    public struct LanguageSupport { gcroot<string> message_; }
 
     public struct ThisModule { }
 

@@ -244,7 +244,7 @@ public struct CLine2
 public unsafe struct CSynthEditDoc
 {
     public int handle_;
-    std.an title_;
+    std.wstring title_;
 
     public string GetTitle() { return title_.ToString(); }
 
@@ -268,7 +268,7 @@ public unsafe struct CommandMgr
     public bool CanRedo() { return redoDepth_ > 0; }
 
     // Runs a command on a doc object and puts it on the undo stack.
-    public void Execute(CDocOb* target, uint command, std.an* description)
+    public void Execute(CDocOb* target, uint command, std.wstring* description)
     {
         switch (command)
         {

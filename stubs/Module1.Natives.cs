@@ -43,7 +43,7 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void cbd(g.LanguageSupport* self);
+    internal static extern unsafe void cbd(CrtImplementationDetails.LanguageSupport* self);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -63,20 +63,20 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.an* bmw(std.an* s, char* ptr, uint count);
+    internal static extern unsafe std.wstring* bmw(std.wstring* s, char* ptr, uint count);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.an* bmw(std.an* s, std.an* right, uint roff, uint count);
+    internal static extern unsafe std.wstring* bmw(std.wstring* s, std.wstring* right, uint roff, uint count);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void bnk(std.an* s, [MarshalAs(UnmanagedType.U1)] bool built, uint newsize);
+    internal static extern unsafe void bnk(std.wstring* s, [MarshalAs(UnmanagedType.U1)] bool built, uint newsize);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static extern unsafe bool bnl(std.an* s, uint newcap, [MarshalAs(UnmanagedType.U1)] bool trim);
+    internal static extern unsafe bool bnl(std.wstring* s, uint newcap, [MarshalAs(UnmanagedType.U1)] bool trim);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]

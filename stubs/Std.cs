@@ -1,5 +1,5 @@
 // Stand-ins for the MSVC standard library instantiations (namespace std) that Module1 names.
-// std.an is std::wstring with the 24-byte MSVC layout that Module1's WstringFind reads: the text
+// std.wstring has the 24-byte MSVC layout that Module1's WstringFind reads: the text
 // inline at +0 while the capacity at +20 is below 8, else a pointer to it at +0; the length at +16.
 // The others are containers, nodes and iterators that only Module1's helpers touch, by offset.
 using System;
@@ -8,7 +8,7 @@ using System.Runtime.InteropServices;
 namespace std
 {
     [StructLayout(LayoutKind.Explicit, Size = 24)]
-    public unsafe struct an
+    public unsafe struct wstring
     {
         [FieldOffset(0)] IntPtr heap_;
         [FieldOffset(16)] int size_;
@@ -18,7 +18,7 @@ namespace std
         {
             if (capacity_ >= 8)
                 Marshal.FreeHGlobal(heap_);
-            fixed (an* self = &this)
+            fixed (wstring* self = &this)
             {
                 char* buffer = (char*)self;
                 capacity_ = 7;
@@ -37,7 +37,7 @@ namespace std
 
         public override string ToString()
         {
-            fixed (an* self = &this)
+            fixed (wstring* self = &this)
                 return new string(capacity_ >= 8 ? (char*)heap_ : (char*)self, 0, size_);
         }
     }

@@ -13,13 +13,13 @@ public partial class ApplicationViewModel
         return MfcApp->document_;
     }
 
-    public unsafe void AppPropertyChanged(std.an* propertyName)
+    public unsafe void AppPropertyChanged(std.wstring* propertyName)
     {
         NotifyPropertyChanged(propertyName->ToString());
     }
 
     // Brings the object's open view to the front, else has the engine make a frame for it and hands that to the shell.
-    public unsafe void OpenView(CDocOb* p_object, int view_flag, std.an* p_title, int p_window_icon)
+    public unsafe void OpenView(CDocOb* p_object, int view_flag, std.wstring* p_title, int p_window_icon)
     {
         if (mainWindow_.ViewToFront(p_object->handle_, view_flag))
             return;

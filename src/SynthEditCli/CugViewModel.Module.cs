@@ -27,7 +27,7 @@ public partial class CugViewModel
     // Deletes the module through the engine's command manager, so it can be undone.
     public unsafe void DoDelete()
     {
-        std.an description = new std.an();
+        std.wstring description = new std.wstring();
         description.Assign("Delete");
         CSynthEditApp.AfxGetApp_Fn()->getCommands()->Execute(docObject_, CommandMgr.ID_EDIT_CLEAR, &description);
     }

@@ -11,19 +11,19 @@ using SynthEditCli;
 internal partial class Module1
 {
     [FixedAddressValueType]
-    internal static g.Progress InitializedVtables;
+    internal static CrtImplementationDetails.Progress InitializedVtables;
     [FixedAddressValueType]
     internal static int Uninitialized;
     [FixedAddressValueType]
-    internal static g.Progress InitializedNative;
+    internal static CrtImplementationDetails.Progress InitializedNative;
     [FixedAddressValueType]
     internal static int Initialized;
     [FixedAddressValueType]
-    internal static g.Progress InitializedPerProcess;
+    internal static CrtImplementationDetails.Progress InitializedPerProcess;
     [FixedAddressValueType]
     internal static bool IsDefaultDomain;
     [FixedAddressValueType]
-    internal static g.Progress InitializedPerAppDomain;
+    internal static CrtImplementationDetails.Progress InitializedPerAppDomain;
     [FixedAddressValueType]
     internal static unsafe delegate*<void>* __onexitend_app_domain;
     [FixedAddressValueType]
@@ -73,7 +73,7 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void SplitSubMenuString(std.an* p0, std.bl* p1);
+    internal static extern unsafe void SplitSubMenuString(std.wstring* p0, std.bl* p1);
 
     [DllImport("ucrtbase.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -87,7 +87,7 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.an* IntToString(std.an* p0, int p1);
+    internal static extern unsafe std.wstring* IntToString(std.wstring* p0, int p1);
 
     [DllImport("user32.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -110,7 +110,7 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.an* Lowercase(std.an* p0, std.an* p1);
+    internal static extern unsafe std.wstring* Lowercase(std.wstring* p0, std.wstring* p1);
 
     [DllImport("vcruntime140.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -148,11 +148,11 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.an* PatchManagerGetPatchName(CPatchManager* p0, std.an* p1, int p2);
+    internal static extern unsafe std.wstring* PatchManagerGetPatchName(CPatchManager* p0, std.wstring* p1, int p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void PatchManagerSetPatchName(CPatchManager* p0, std.an* p1, int p2);
+    internal static extern unsafe void PatchManagerSetPatchName(CPatchManager* p0, std.wstring* p1, int p2);
 
     [DllImport("vcruntime140.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -166,7 +166,7 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe folder_info* AppBaseGetFolderInfo(CSynthEditAppBase* p0, std.an* p1);
+    internal static extern unsafe folder_info* AppBaseGetFolderInfo(CSynthEditAppBase* p0, std.wstring* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -226,7 +226,7 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.an* DocBaseGetTitle(CSynthEditDocBase* p0, std.an* p1);
+    internal static extern unsafe std.wstring* DocBaseGetTitle(CSynthEditDocBase* p0, std.wstring* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -256,7 +256,7 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void CommandMgrSetDescription(CommandMgr* p0, std.an* p1);
+    internal static extern unsafe void CommandMgrSetDescription(CommandMgr* p0, std.wstring* p1);
 
     [DllImport("gdi32.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -282,11 +282,11 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe CDocOb* ContainerInsertModule(CContainer* p0, int p1, std.an* p2, CPoint p3);
+    internal static extern unsafe CDocOb* ContainerInsertModule(CContainer* p0, int p1, std.wstring* p2, CPoint p3);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void ContainerRenameModule(CContainer* p0, CUG* p1, std.an* p2);
+    internal static extern unsafe void ContainerRenameModule(CContainer* p0, CUG* p1, std.wstring* p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -330,15 +330,15 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static extern unsafe bool DocSaveAs(CSynthEditDoc* p0, int p1, std.an* p2);
+    internal static extern unsafe bool DocSaveAs(CSynthEditDoc* p0, int p1, std.wstring* p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void DocGetPatchInfo(CSynthEditDoc* p0, std.an* p1, std.av* p2, std.av* p3, std.av* p4, std.av* p5, std.av* p6, std.av* p7, std.av* p8);
+    internal static extern unsafe void DocGetPatchInfo(CSynthEditDoc* p0, std.wstring* p1, std.av* p2, std.av* p3, std.av* p4, std.av* p5, std.av* p6, std.av* p7, std.av* p8);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void DocOpenFile(CSynthEditDoc* p0, std.an* p1);
+    internal static extern unsafe void DocOpenFile(CSynthEditDoc* p0, std.wstring* p1);
 
     [DllImport("mfc140u.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -387,7 +387,7 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.an* AppGetSetting(CSynthEditApp* p0, std.an* p1, int p2);
+    internal static extern unsafe std.wstring* AppGetSetting(CSynthEditApp* p0, std.wstring* p1, int p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -477,7 +477,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static extern unsafe bool canConnectplugs(IPlug* p0, IPlug* p1, std.an* p2);
+    internal static extern unsafe bool canConnectplugs(IPlug* p0, IPlug* p1, std.wstring* p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -518,7 +518,7 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void CommandMgrExecute(CommandMgr* p0, CDocOb* p1, uint p2, std.an* p3);
+    internal static extern unsafe void CommandMgrExecute(CommandMgr* p0, CDocOb* p1, uint p2, std.wstring* p3);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -530,7 +530,7 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.an* WstringFromBuffer(std.an* p0, void* p1, int p2);
+    internal static extern unsafe std.wstring* WstringFromBuffer(std.wstring* p0, void* p1, int p2);
 
     [DllImport("user32.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -774,11 +774,11 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.an* enum_get_substring(std.an* p0, std.an* p1, int p2);
+    internal static extern unsafe std.wstring* enum_get_substring(std.wstring* p0, std.wstring* p1, int p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe it_enum_list* EnumListConstruct(it_enum_list* p0, std.an* p1);
+    internal static extern unsafe it_enum_list* EnumListConstruct(it_enum_list* p0, std.wstring* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -795,11 +795,11 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void* WstringData(std.an* p0);
+    internal static extern unsafe void* WstringData(std.wstring* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe int WstringToInt(std.an* p0);
+    internal static extern unsafe int WstringToInt(std.wstring* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -831,7 +831,7 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.an* Utf8ToWstring(std.an* p0, sbyte* p1);
+    internal static extern unsafe std.wstring* Utf8ToWstring(std.wstring* p0, sbyte* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -994,7 +994,7 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe SkinInfo* SkinMgrGetSkin(SkinMgr* p0, std.an* p1);
+    internal static extern unsafe SkinInfo* SkinMgrGetSkin(SkinMgr* p0, std.wstring* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -1260,65 +1260,65 @@ internal partial class Module1
 
     internal static unsafe HWND__* BridgeMainWindowHandle(SEAppManagedBridge* bridge)
     {
-        return GetApplicationViewModel((bj*)((nint)bridge + 4)).MainWindowhandle();
+        return GetApplicationViewModel((gcroot<ApplicationViewModel>*)((nint)bridge + 4)).MainWindowhandle();
     }
 
     internal static unsafe int BridgeApproximateModuleFillColor(SEAppManagedBridge* bridge)
     {
-        return GetApplicationViewModel((bj*)((nint)bridge + 4)).GetApproximateModuleFillColor();
+        return GetApplicationViewModel((gcroot<ApplicationViewModel>*)((nint)bridge + 4)).GetApproximateModuleFillColor();
     }
 
-    internal static unsafe void BridgeAppPropertyChanged(SEAppManagedBridge* bridge, std.an* propertyName)
+    internal static unsafe void BridgeAppPropertyChanged(SEAppManagedBridge* bridge, std.wstring* propertyName)
     {
-        GetApplicationViewModel((bj*)((nint)bridge + 4)).AppPropertyChanged(propertyName);
+        GetApplicationViewModel((gcroot<ApplicationViewModel>*)((nint)bridge + 4)).AppPropertyChanged(propertyName);
         return;
     }
 
     internal static unsafe void BridgeDeferredMessageBox(SEAppManagedBridge* bridge, char* msg, int flags)
     {
-        GetApplicationViewModel((bj*)((nint)bridge + 4)).DeferredMessageBox(new string(msg), flags);
+        GetApplicationViewModel((gcroot<ApplicationViewModel>*)((nint)bridge + 4)).DeferredMessageBox(new string(msg), flags);
         return;
     }
 
     internal static unsafe void BridgeAttachContainerModel(SEAppManagedBridge* bridge, CContainer* container)
     {
-        GetApplicationViewModel((bj*)((nint)bridge + 4)).AttachContainerModel(container);
+        GetApplicationViewModel((gcroot<ApplicationViewModel>*)((nint)bridge + 4)).AttachContainerModel(container);
         return;
     }
 
     internal static unsafe void BridgeAssociateWpfHostWindow(SEAppManagedBridge* bridge, CContainer* container, WpfHostWindow* hw)
     {
-        GetApplicationViewModel((bj*)((nint)bridge + 4)).AssociateWpfHostWindow(container, hw);
+        GetApplicationViewModel((gcroot<ApplicationViewModel>*)((nint)bridge + 4)).AssociateWpfHostWindow(container, hw);
         return;
     }
 
     internal static unsafe void BridgeNotifyAllViewsWpf(SEAppManagedBridge* bridge, void* pSender, int lHint, void* pHint)
     {
-        GetApplicationViewModel((bj*)((nint)bridge + 4)).NotifyAllViewsWpf(pSender, lHint, pHint);
+        GetApplicationViewModel((gcroot<ApplicationViewModel>*)((nint)bridge + 4)).NotifyAllViewsWpf(pSender, lHint, pHint);
         return;
     }
 
-    internal static unsafe void BridgeOpenView(SEAppManagedBridge* bridge, CDocOb* p_object, int view_flag, std.an* p_title, int p_window_icon)
+    internal static unsafe void BridgeOpenView(SEAppManagedBridge* bridge, CDocOb* p_object, int view_flag, std.wstring* p_title, int p_window_icon)
     {
-        GetApplicationViewModel((bj*)((nint)bridge + 4)).OpenView(p_object, view_flag, p_title, p_window_icon);
+        GetApplicationViewModel((gcroot<ApplicationViewModel>*)((nint)bridge + 4)).OpenView(p_object, view_flag, p_title, p_window_icon);
         return;
     }
 
     internal static unsafe void BridgeOnOpenDocument(SEAppManagedBridge* bridge)
     {
-        GetApplicationViewModel((bj*)((nint)bridge + 4)).OnOpenDocument();
+        GetApplicationViewModel((gcroot<ApplicationViewModel>*)((nint)bridge + 4)).OnOpenDocument();
         return;
     }
 
     internal static unsafe void BridgeCloseAllViews(SEAppManagedBridge* bridge)
     {
-        GetApplicationViewModel((bj*)((nint)bridge + 4)).CloseAllViews();
+        GetApplicationViewModel((gcroot<ApplicationViewModel>*)((nint)bridge + 4)).CloseAllViews();
         return;
     }
 
     internal static unsafe void BridgeRefreshModuleBrowser(SEAppManagedBridge* bridge)
     {
-        GetApplicationViewModel((bj*)((nint)bridge + 4)).RefreshModuleBrowser();
+        GetApplicationViewModel((gcroot<ApplicationViewModel>*)((nint)bridge + 4)).RefreshModuleBrowser();
         return;
     }
 
@@ -1366,7 +1366,7 @@ internal partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe bg* SetContainerViewModel(bg* handle, ContainerViewModel t)
+    internal static unsafe gcroot<ContainerViewModel>* SetContainerViewModel(gcroot<ContainerViewModel>* handle, ContainerViewModel t)
     {
         IntPtr pointer = new IntPtr(*(int*)handle);
         GCHandle gcHandle = (GCHandle)pointer;
@@ -1375,7 +1375,7 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static unsafe ApplicationViewModel GetApplicationViewModel(bj* handle)
+    internal static unsafe ApplicationViewModel GetApplicationViewModel(gcroot<ApplicationViewModel>* handle)
     {
         IntPtr pointer = new IntPtr(*(int*)handle);
         GCHandle gcHandle = (GCHandle)pointer;
@@ -1384,7 +1384,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe bj* SetApplicationViewModel(bj* handle, ApplicationViewModel t)
+    internal static unsafe gcroot<ApplicationViewModel>* SetApplicationViewModel(gcroot<ApplicationViewModel>* handle, ApplicationViewModel t)
     {
         IntPtr pointer = new IntPtr(*(int*)handle);
         GCHandle gcHandle = (GCHandle)pointer;
@@ -1394,7 +1394,7 @@ internal partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe void FreeApplicationViewModelHandle(bj* handle)
+    internal static unsafe void FreeApplicationViewModelHandle(gcroot<ApplicationViewModel>* handle)
     {
         IntPtr pointer = new IntPtr(*(int*)handle);
         GCHandle gcHandle = (GCHandle)pointer;
@@ -1415,7 +1415,7 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe uint WstringFind(std.an* text, std.an* _Right, uint _Off)
+    internal static unsafe uint WstringFind(std.wstring* text, std.wstring* _Right, uint _Off)
     {
         char* pStr;
         uint length = (uint)(*(int*)((nint)_Right + 16));
@@ -1430,7 +1430,7 @@ internal partial class Module1
         return WstringFind(text, pStr, _Off, length);
     }
 
-    internal static unsafe std.an* WstringAssign(std.an* text, char* _Ptr)
+    internal static unsafe std.wstring* WstringAssign(std.wstring* text, char* _Ptr)
     {
         uint length;
         if (*(ushort*)_Ptr == 0)
@@ -1450,7 +1450,7 @@ internal partial class Module1
         return bmw(text, _Ptr, length);
     }
 
-    internal static unsafe std.an* WstringAssign(std.an* text, std.an* _Right)
+    internal static unsafe std.wstring* WstringAssign(std.wstring* text, std.wstring* _Right)
     {
         if ((nint)text != (nint)_Right)
         {
@@ -1459,7 +1459,7 @@ internal partial class Module1
         return text;
     }
 
-    internal static unsafe std.an* WstringMoveAssign(std.an* text, std.an* _Right)
+    internal static unsafe std.wstring* WstringMoveAssign(std.wstring* text, std.wstring* _Right)
     {
         if ((nint)text != (nint)_Right)
         {
@@ -1497,7 +1497,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe uint WstringFind(std.an* text, char* _Ptr, uint _Off, uint _Count)
+    internal static unsafe uint WstringFind(std.wstring* text, char* _Ptr, uint _Off, uint _Count)
     {
         if (_Count == 0u && _Off <= (uint)(*(int*)((nint)text + 16)))
         {
@@ -1550,7 +1550,7 @@ internal partial class Module1
         return uint.MaxValue;
     }
 
-    internal static unsafe void WstringTakeContents(std.an* text, std.an* _Right)
+    internal static unsafe void WstringTakeContents(std.wstring* text, std.wstring* _Right)
     {
         if ((uint)(*(int*)((nint)_Right + 20)) < 8u)
         {
@@ -1582,7 +1582,7 @@ internal partial class Module1
         return value;
     }
 
-    internal static unsafe void WstringReserve(std.an* text, uint _Newcap)
+    internal static unsafe void WstringReserve(std.wstring* text, uint _Newcap)
     {
         char* pStr;
         uint size = (uint)(*(int*)((nint)text + 16));
@@ -1798,12 +1798,12 @@ internal partial class Module1
 
     internal static unsafe void HelperOnNotify(NotifiableHelper* helper, Notifier* sender, int lHint, void* pHint)
     {
-        GetNotifiableManaged((bn*)((nint)helper + 16)).OnNotify(sender, lHint, pHint);
+        GetNotifiableManaged((gcroot<NotifiableManaged>*)((nint)helper + 16)).OnNotify(sender, lHint, pHint);
         return;
     }
 
     [SecuritySafeCritical]
-    internal static unsafe NotifiableManaged GetNotifiableManaged(bn* handle)
+    internal static unsafe NotifiableManaged GetNotifiableManaged(gcroot<NotifiableManaged>* handle)
     {
         IntPtr pointer = new IntPtr(*(int*)handle);
         GCHandle gcHandle = (GCHandle)pointer;
@@ -1812,7 +1812,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe void FreeNotifiableHandle(bn* handle)
+    internal static unsafe void FreeNotifiableHandle(gcroot<NotifiableManaged>* handle)
     {
         IntPtr pointer = new IntPtr(*(int*)handle);
         GCHandle gcHandle = (GCHandle)pointer;
@@ -1828,11 +1828,11 @@ internal partial class Module1
 
     internal static unsafe int GuiHelperOnParamUpdateFromHost(SynthEditCli.IPluginGuiHelper* helper, int handle, ParameterFieldType @field, int voice, void* data, int size)
     {
-        return GetParameterViewModel((gk*)((nint)helper + 4)).OnParamUpdateFromHost(handle, @field, voice, data, size);
+        return GetParameterViewModel((gcroot<SynthEditCli.ParameterViewModel>*)((nint)helper + 4)).OnParamUpdateFromHost(handle, @field, voice, data, size);
     }
 
     [SecuritySafeCritical]
-    internal static unsafe SynthEditCli.ParameterViewModel GetParameterViewModel(gk* handle)
+    internal static unsafe SynthEditCli.ParameterViewModel GetParameterViewModel(gcroot<SynthEditCli.ParameterViewModel>* handle)
     {
         IntPtr pointer = new IntPtr(*(int*)handle);
         GCHandle gcHandle = (GCHandle)pointer;
@@ -1841,7 +1841,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe void FreeParameterViewModelHandle(gk* handle)
+    internal static unsafe void FreeParameterViewModelHandle(gcroot<SynthEditCli.ParameterViewModel>* handle)
     {
         IntPtr pointer = new IntPtr(*(int*)handle);
         GCHandle gcHandle = (GCHandle)pointer;
@@ -1867,7 +1867,7 @@ internal partial class Module1
 
     internal static unsafe void ProxieAddMenuItems(ParentProxie* proxie, IContextMenuBuilder* menu_builder, CPoint p_point)
     {
-        GetHwndHost((he*)((nint)proxie + 68)).AddMenuItems2(menu_builder, p_point);
+        GetHwndHost((gcroot<GuiModuleHwndHost>*)((nint)proxie + 68)).AddMenuItems2(menu_builder, p_point);
         return;
     }
 
@@ -1898,7 +1898,7 @@ internal partial class Module1
 
     internal static unsafe void ProxieOnChildResized(ParentProxie* proxie)
     {
-        GetHwndHost((he*)((nint)proxie + 68)).OnLegacyChildResized();
+        GetHwndHost((gcroot<GuiModuleHwndHost>*)((nint)proxie + 68)).OnLegacyChildResized();
         return;
     }
 
@@ -1924,7 +1924,7 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static unsafe GuiModuleHwndHost GetHwndHost(he* handle)
+    internal static unsafe GuiModuleHwndHost GetHwndHost(gcroot<GuiModuleHwndHost>* handle)
     {
         IntPtr pointer = new IntPtr(*(int*)handle);
         GCHandle gcHandle = (GCHandle)pointer;
@@ -1933,7 +1933,7 @@ internal partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe void FreeHwndHostHandle(he* handle)
+    internal static unsafe void FreeHwndHostHandle(gcroot<GuiModuleHwndHost>* handle)
     {
         IntPtr pointer = new IntPtr(*(int*)handle);
         GCHandle gcHandle = (GCHandle)pointer;
@@ -2029,7 +2029,7 @@ internal partial class Module1
     {
         HWND__* hwnd = (HWND__*)*(int*)((nint)window - 96);
         CWndDetach((CWnd*)((nint)window - 128));
-        SetCanvas((ii*)((nint)window + 80), null);
+        SetCanvas((gcroot<Canvas>*)((nint)window + 80), null);
         DestroyWindow(hwnd);
         *(int*)((nint)window - 96) = 0;
         VisualObDestruct((CVisualOb*)window);
@@ -2055,7 +2055,7 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static unsafe Canvas GetCanvas(ii* handle)
+    internal static unsafe Canvas GetCanvas(gcroot<Canvas>* handle)
     {
         IntPtr pointer = new IntPtr(*(int*)handle);
         GCHandle gcHandle = (GCHandle)pointer;
@@ -2064,7 +2064,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe ii* SetCanvas(ii* handle, Canvas t)
+    internal static unsafe gcroot<Canvas>* SetCanvas(gcroot<Canvas>* handle, Canvas t)
     {
         IntPtr pointer = new IntPtr(*(int*)handle);
         GCHandle gcHandle = (GCHandle)pointer;
@@ -2074,7 +2074,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe void FreeCanvasHandle(ii* handle)
+    internal static unsafe void FreeCanvasHandle(gcroot<Canvas>* handle)
     {
         IntPtr pointer = new IntPtr(*(int*)handle);
         GCHandle gcHandle = (GCHandle)pointer;
@@ -2085,7 +2085,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecuritySafeCritical]
-    internal static unsafe ii* AllocCanvasHandle(ii* handle)
+    internal static unsafe gcroot<Canvas>* AllocCanvasHandle(gcroot<Canvas>* handle)
     {
         IntPtr pointer = (IntPtr)GCHandle.Alloc(null);
         *(int*)handle = (int)pointer.ToPointer();
@@ -2094,7 +2094,7 @@ internal partial class Module1
 
     [SecuritySafeCritical]
     [DebuggerStepThrough]
-    internal static unsafe bj* AllocApplicationViewModelHandle(bj* handle)
+    internal static unsafe gcroot<ApplicationViewModel>* AllocApplicationViewModelHandle(gcroot<ApplicationViewModel>* handle)
     {
         IntPtr pointer = (IntPtr)GCHandle.Alloc(null);
         *(int*)handle = (int)pointer.ToPointer();
@@ -2102,7 +2102,7 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static unsafe ContainerViewModel GetContainerViewModel(bg* handle)
+    internal static unsafe ContainerViewModel GetContainerViewModel(gcroot<ContainerViewModel>* handle)
     {
         IntPtr pointer = new IntPtr(*(int*)handle);
         GCHandle gcHandle = (GCHandle)pointer;
@@ -2111,7 +2111,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe void FreeContainerViewModelHandle(bg* handle)
+    internal static unsafe void FreeContainerViewModelHandle(gcroot<ContainerViewModel>* handle)
     {
         IntPtr pointer = new IntPtr(*(int*)handle);
         GCHandle gcHandle = (GCHandle)pointer;
@@ -2122,7 +2122,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecuritySafeCritical]
-    internal static unsafe bg* AllocContainerViewModelHandle(bg* handle)
+    internal static unsafe gcroot<ContainerViewModel>* AllocContainerViewModelHandle(gcroot<ContainerViewModel>* handle)
     {
         IntPtr pointer = (IntPtr)GCHandle.Alloc(null);
         *(int*)handle = (int)pointer.ToPointer();
@@ -2331,22 +2331,22 @@ internal partial class Module1
 
     internal static void ThrowNestedModuleLoadException(Exception innerException, Exception nestedException)
     {
-        throw new g.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
+        throw new CrtImplementationDetails.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
     }
 
     internal static void ThrowModuleLoadException(string errorMessage)
     {
-        throw new g.ModuleLoadException(errorMessage);
+        throw new CrtImplementationDetails.ModuleLoadException(errorMessage);
     }
 
     internal static void ThrowModuleLoadException(string errorMessage, Exception innerException)
     {
-        throw new g.ModuleLoadException(errorMessage, innerException);
+        throw new CrtImplementationDetails.ModuleLoadException(errorMessage, innerException);
     }
 
     internal static void RegisterModuleUninitializer(EventHandler handler)
     {
-        g.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
+        CrtImplementationDetails.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
     }
 
     [SecuritySafeCritical]
@@ -2420,41 +2420,41 @@ internal partial class Module1
 
     internal static void ResetInitializedPerAppDomain()
     {
-        InitializedPerAppDomain = g.Progress.NotStarted;
+        InitializedPerAppDomain = CrtImplementationDetails.Progress.NotStarted;
         return;
     }
 
     internal static void ResetInitializedPerProcess()
     {
-        InitializedPerProcess = g.Progress.NotStarted;
+        InitializedPerProcess = CrtImplementationDetails.Progress.NotStarted;
         return;
     }
 
     internal static void ResetInitializedVtables()
     {
-        InitializedVtables = g.Progress.NotStarted;
+        InitializedVtables = CrtImplementationDetails.Progress.NotStarted;
         return;
     }
 
     internal static void ResetInitializedNative()
     {
-        InitializedNative = g.Progress.NotStarted;
+        InitializedNative = CrtImplementationDetails.Progress.NotStarted;
         return;
     }
 
     [SecuritySafeCritical]
-    internal static unsafe void InitializeDefaultAppDomain(g.LanguageSupport* self)
+    internal static unsafe void InitializeDefaultAppDomain(CrtImplementationDetails.LanguageSupport* self)
     {
-        SetMessageString((jo*)self, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+        SetMessageString((gcroot<string>*)self, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
         cap();
         return;
     }
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe void InitializeUninitializer(g.LanguageSupport* self)
+    internal static unsafe void InitializeUninitializer(CrtImplementationDetails.LanguageSupport* self)
     {
-        SetMessageString((jo*)self, "The C++ module failed to load during registration for the unload events.\n");
+        SetMessageString((gcroot<string>*)self, "The C++ module failed to load during registration for the unload events.\n");
         RegisterModuleUninitializer(new EventHandler(DomainUnload));
         return;
     }
@@ -2501,7 +2501,7 @@ internal partial class Module1
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe void Cleanup(g.LanguageSupport* self, Exception innerException)
+    internal static unsafe void Cleanup(CrtImplementationDetails.LanguageSupport* self, Exception innerException)
     {
         try
         {
@@ -2524,29 +2524,29 @@ internal partial class Module1
     }
 
     [SecurityCritical]
-    internal static unsafe g.LanguageSupport* LanguageSupportConstruct(g.LanguageSupport* self)
+    internal static unsafe CrtImplementationDetails.LanguageSupport* LanguageSupportConstruct(CrtImplementationDetails.LanguageSupport* self)
     {
-        AllocMessageHandle((jo*)self);
+        AllocMessageHandle((gcroot<string>*)self);
         return self;
     }
 
     [SecurityCritical]
-    internal static unsafe void LanguageSupportDestruct(g.LanguageSupport* self)
+    internal static unsafe void LanguageSupportDestruct(CrtImplementationDetails.LanguageSupport* self)
     {
-        FreeMessageHandle((jo*)self);
+        FreeMessageHandle((gcroot<string>*)self);
         return;
     }
 
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe void Initialize(g.LanguageSupport* self)
+    internal static unsafe void Initialize(CrtImplementationDetails.LanguageSupport* self)
     {
         bool flag = false;
         RuntimeHelpers.PrepareConstrainedRegions();
         try
         {
-            SetMessageString((jo*)self, "The C++ module failed to load.\n");
+            SetMessageString((gcroot<string>*)self, "The C++ module failed to load.\n");
             RuntimeHelpers.PrepareConstrainedRegions();
             try
             {
@@ -2564,7 +2564,7 @@ internal partial class Module1
             {
                 Cleanup(self, ex);
             }
-            ThrowModuleLoadException(GetMessageString((jo*)self), ex);
+            ThrowModuleLoadException(GetMessageString((gcroot<string>*)self), ex);
         }
         catch
         {
@@ -2572,13 +2572,13 @@ internal partial class Module1
             {
                 Cleanup(self, null);
             }
-            ThrowModuleLoadException(GetMessageString((jo*)self), null);
+            ThrowModuleLoadException(GetMessageString((gcroot<string>*)self), null);
         }
         return;
     }
 
     [SecuritySafeCritical]
-    internal static unsafe string GetMessageString(jo* handle)
+    internal static unsafe string GetMessageString(gcroot<string>* handle)
     {
         IntPtr pointer = new IntPtr(*(int*)handle);
         GCHandle gcHandle = (GCHandle)pointer;
@@ -2587,7 +2587,7 @@ internal partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe jo* SetMessageString(jo* handle, string t)
+    internal static unsafe gcroot<string>* SetMessageString(gcroot<string>* handle, string t)
     {
         IntPtr pointer = new IntPtr(*(int*)handle);
         GCHandle gcHandle = (GCHandle)pointer;
@@ -2597,7 +2597,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe void FreeMessageHandle(jo* handle)
+    internal static unsafe void FreeMessageHandle(gcroot<string>* handle)
     {
         IntPtr pointer = new IntPtr(*(int*)handle);
         GCHandle gcHandle = (GCHandle)pointer;
@@ -2608,7 +2608,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecuritySafeCritical]
-    internal static unsafe jo* AllocMessageHandle(jo* handle)
+    internal static unsafe gcroot<string>* AllocMessageHandle(gcroot<string>* handle)
     {
         IntPtr pointer = (IntPtr)GCHandle.Alloc(null);
         *(int*)handle = (int)pointer.ToPointer();
@@ -2852,7 +2852,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static ModuleHandle GetThisModuleHandle()
     {
-        return typeof(g.ThisModule).Module.ModuleHandle;
+        return typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle;
     }
 
     [DebuggerStepThrough]

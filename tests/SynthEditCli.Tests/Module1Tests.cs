@@ -8,10 +8,10 @@ using Xunit;
 // Module1's entry points as the native editor calls them (Mono loads Module1).
 public unsafe class Module1Tests
 {
-    static std.an* Text(string text)
+    static std.wstring* Text(string text)
     {
-        std.an* s = (std.an*)Marshal.AllocHGlobal(sizeof(std.an));
-        *s = default(std.an);
+        std.wstring* s = (std.wstring*)Marshal.AllocHGlobal(sizeof(std.wstring));
+        *s = default(std.wstring);
         s->Assign(text);
         return s;
     }
@@ -22,7 +22,7 @@ public unsafe class Module1Tests
         ApplicationViewModel app = new ApplicationViewModel(null);
         SEAppManagedBridge* bridge = (SEAppManagedBridge*)Marshal.AllocHGlobal(sizeof(SEAppManagedBridge));
         *bridge = default(SEAppManagedBridge);
-        bj* slot = (bj*)((nint)bridge + 4);
+        gcroot<ApplicationViewModel>* slot = (gcroot<ApplicationViewModel>*)((nint)bridge + 4);
         Module1.AllocApplicationViewModelHandle(slot);
         Module1.SetApplicationViewModel(slot, app);
 
@@ -59,7 +59,7 @@ public unsafe class Module1Tests
     [Fact]
     public void WstringFindFindsTextFromAnOffset()
     {
-        std.an* text = Text("abcabc");
+        std.wstring* text = Text("abcabc");
         Assert.Equal(1u, Module1.WstringFind(text, Text("bc"), 0));
         Assert.Equal(4u, Module1.WstringFind(text, Text("bc"), 2));
         Assert.Equal(uint.MaxValue, Module1.WstringFind(text, Text("cb"), 0));
