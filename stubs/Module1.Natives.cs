@@ -1,6 +1,6 @@
 // Declarations of this assembly's native half that Module1 calls: the MSVC STL, MFC and C++ runtime
-// helpers compiled into it (under their obfuscated names) and its C runtime state. Like Module1's other
-// natives they have no managed body and run nowhere here.
+// helpers compiled into it and its C runtime state. Like Module1's other natives they have no
+// managed body and run nowhere here.
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Security;
@@ -47,40 +47,40 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern void cbg();
+    internal static extern void UninitializeDefaultDomain();
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern void cbs(object value);
+    internal static extern void StoreLockObject(object value);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern object cbt();
+    internal static extern object GetLockObject();
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern void cbu();
+    internal static extern void FreeLockHandle();
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.wstring* bmw(std.wstring* s, char* ptr, uint count);
+    internal static extern unsafe std.wstring* WstringAssign(std.wstring* s, char* ptr, uint count);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.wstring* bmw(std.wstring* s, std.wstring* right, uint roff, uint count);
+    internal static extern unsafe std.wstring* WstringAssign(std.wstring* s, std.wstring* right, uint roff, uint count);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void bnk(std.wstring* s, [MarshalAs(UnmanagedType.U1)] bool built, uint newsize);
+    internal static extern unsafe void WstringTidy(std.wstring* s, [MarshalAs(UnmanagedType.U1)] bool built, uint newsize);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static extern unsafe bool bnl(std.wstring* s, uint newcap, [MarshalAs(UnmanagedType.U1)] bool trim);
+    internal static extern unsafe bool WstringGrow(std.wstring* s, uint newcap, [MarshalAs(UnmanagedType.U1)] bool trim);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void bnf(std.bl* list);
+    internal static extern unsafe void ListTidy(std.bl* list);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -88,15 +88,15 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void* boa(std.cc* list, int next, int prev);
+    internal static extern unsafe void* ListBuyNode(std.cc* list, int next, int prev);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void* box(std.gx* map);
+    internal static extern unsafe void* MapBuyHeadNode(std.gx* map);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void* byx(std.jg* set);
+    internal static extern unsafe void* SetBuyHeadNode(std.jg* set);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -104,15 +104,15 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe WpfHostWindow* buo(WpfHostWindow* memory, CContainer* container);
+    internal static extern unsafe WpfHostWindow* WpfHostWindowConstruct(WpfHostWindow* memory, CContainer* container);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe AFX_MSGMAP* bpq();
+    internal static extern unsafe AFX_MSGMAP* FrameThisMessageMap();
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe AFX_MSGMAP* bsi();
+    internal static extern unsafe AFX_MSGMAP* ProxieThisMessageMap();
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -120,7 +120,7 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void bqc(MyFrameWnd* frame, int bar, uint sbCode, uint pos);
+    internal static extern unsafe void FrameScroll(MyFrameWnd* frame, int bar, uint sbCode, uint pos);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -148,13 +148,13 @@ internal partial class Module1
     [FixedAddressValueType]
     internal static bool bip;
     [FixedAddressValueType]
-    internal static int bis;
+    internal static int InitializedDomainCount;
     [FixedAddressValueType]
-    internal static unsafe delegate*<void>* bji;
+    internal static unsafe delegate*<void>* __onexitbegin_m;
     [FixedAddressValueType]
-    internal static unsafe delegate*<void>* bjm;
+    internal static unsafe delegate*<void>* __onexitend_m;
     [FixedAddressValueType]
-    internal static uint bjj;
+    internal static uint __exit_list_size;
     [FixedAddressValueType]
     internal static uint __scrt_native_dllmain_reason;
     [FixedAddressValueType]

@@ -1173,10 +1173,10 @@ internal partial class Module1
         char* right = _First2;
         for (uint remaining = _Count; 0u < remaining; remaining--)
         {
-            if (*(ushort*)left != *(ushort*)right)
+            if (*left != *right)
             {
                 int order = -1;
-                if ((uint)(*(ushort*)left) >= (uint)(*(ushort*)right))
+                if (*left >= *right)
                 {
                     order = -order;
                 }
@@ -1331,7 +1331,7 @@ internal partial class Module1
         {
             if (memory != null)
             {
-                wpfHostWindow = buo(memory, container);
+                wpfHostWindow = WpfHostWindowConstruct(memory, container);
             }
             else
             {
@@ -1411,7 +1411,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyList(std.bl* list)
     {
-        bnf(list);
+        ListTidy(list);
         return;
     }
 
@@ -1433,7 +1433,7 @@ internal partial class Module1
     internal static unsafe std.wstring* WstringAssign(std.wstring* text, char* _Ptr)
     {
         uint length;
-        if (*(ushort*)_Ptr == 0)
+        if (*_Ptr == 0)
         {
             length = 0u;
         }
@@ -1444,17 +1444,17 @@ internal partial class Module1
             {
                 end = end + 1;
             }
-            while (*(short*)end != 0);
+            while (*end != 0);
             length = (uint)(end - _Ptr);
         }
-        return bmw(text, _Ptr, length);
+        return WstringAssign(text, _Ptr, length);
     }
 
     internal static unsafe std.wstring* WstringAssign(std.wstring* text, std.wstring* _Right)
     {
         if ((nint)text != (nint)_Right)
         {
-            bmw(text, _Right, 0u, uint.MaxValue);
+            WstringAssign(text, _Right, 0u, uint.MaxValue);
         }
         return text;
     }
@@ -1463,7 +1463,7 @@ internal partial class Module1
     {
         if ((nint)text != (nint)_Right)
         {
-            bnk(text, true, 0u);
+            WstringTidy(text, true, 0u);
             WstringTakeContents(text, _Right);
         }
         return text;
@@ -1524,8 +1524,8 @@ internal partial class Module1
                 {
                     uint left = remaining;
                     char* match = cursor;
-                    ushort first = *(ushort*)_Ptr;
-                    while (*(ushort*)match != first)
+                    char first = *_Ptr;
+                    while (*match != first)
                     {
                         match = match + 1;
                         left = left - 1u;
@@ -1570,7 +1570,7 @@ internal partial class Module1
         }
         *(int*)((nint)text + 16) = *(int*)((nint)_Right + 16);
         *(int*)((nint)text + 20) = *(int*)((nint)_Right + 20);
-        bnk(_Right, false, 0u);
+        WstringTidy(_Right, false, 0u);
         return;
     }
 
@@ -1578,7 +1578,7 @@ internal partial class Module1
     {
         *(int*)value = 0;
         *(int*)((nint)value + 4) = 0;
-        *(int*)value = (int)boa(value, 0, 0);
+        *(int*)value = (int)ListBuyNode(value, 0, 0);
         return value;
     }
 
@@ -1589,7 +1589,7 @@ internal partial class Module1
         if (size <= _Newcap && *(int*)((nint)text + 20) != (int)_Newcap)
         {
             uint length = size;
-            if (bnl(text, _Newcap, true))
+            if (WstringGrow(text, _Newcap, true))
             {
                 *(int*)((nint)text + 16) = (int)length;
                 if (8u <= (uint)(*(int*)((nint)text + 20)))
@@ -1645,7 +1645,7 @@ internal partial class Module1
     {
         *(int*)map = 0;
         *(int*)((nint)map + 4) = 0;
-        *(int*)map = (int)box(map);
+        *(int*)map = (int)MapBuyHeadNode(map);
         return map;
     }
 
@@ -1689,7 +1689,7 @@ internal partial class Module1
 
     internal static unsafe AFX_MSGMAP* FrameGetMessageMap(MyFrameWnd* frame)
     {
-        return bpq();
+        return FrameThisMessageMap();
     }
 
     internal static unsafe void FrameDisableClose(MyFrameWnd* frame)
@@ -1719,7 +1719,7 @@ internal partial class Module1
     {
         if (pScrollBar == null)
         {
-            bqc(frame, 0, nSBCode, nPos);
+            FrameScroll(frame, 0, nSBCode, nPos);
         }
         CWndOnHScroll((CWnd*)frame, nSBCode, nPos, pScrollBar);
         return;
@@ -1729,7 +1729,7 @@ internal partial class Module1
     {
         if (pScrollBar == null)
         {
-            bqc(frame, 1, nSBCode, nPos);
+            FrameScroll(frame, 1, nSBCode, nPos);
         }
         return;
     }
@@ -1767,7 +1767,7 @@ internal partial class Module1
         }
         if (lScrollInc != 0)
         {
-            bqc(frame, 1, 5u, (uint)(lScrollInc + position));
+            FrameScroll(frame, 1, 5u, (uint)(lScrollInc + position));
         }
         return;
     }
@@ -1873,7 +1873,7 @@ internal partial class Module1
 
     internal static unsafe AFX_MSGMAP* ProxieGetMessageMap(ParentProxie* proxie)
     {
-        return bsi();
+        return ProxieThisMessageMap();
     }
 
     internal static unsafe void ProxieOnSelect(ParentProxie* proxie)
@@ -2247,7 +2247,7 @@ internal partial class Module1
     {
         *(int*)set = 0;
         *(int*)((nint)set + 4) = 0;
-        *(int*)set = (int)byx(set);
+        *(int*)set = (int)SetBuyHeadNode(set);
         return set;
     }
 
@@ -2352,23 +2352,13 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal static unsafe Guid ToManagedGuid(_GUID* guid)
     {
-        Guid val = new Guid((uint)(*(int*)guid), *(ushort*)((nint)guid + 4), *(ushort*)((nint)guid + 6), *(byte*)((nint)guid + 8), *(byte*)((nint)guid + 9), *(byte*)((nint)guid + 10), *(byte*)((nint)guid + 11), *(byte*)((nint)guid + 12), *(byte*)((nint)guid + 13), *(byte*)((nint)guid + 14), *(byte*)((nint)guid + 15));
-        return val;
+        return new Guid((uint)(*(int*)guid), *(ushort*)((nint)guid + 4), *(ushort*)((nint)guid + 6), *(byte*)((nint)guid + 8), *(byte*)((nint)guid + 9), *(byte*)((nint)guid + 10), *(byte*)((nint)guid + 11), *(byte*)((nint)guid + 12), *(byte*)((nint)guid + 13), *(byte*)((nint)guid + 14), *(byte*)((nint)guid + 15));
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool __scrt_is_safe_for_managed_code()
     {
-        int safe;
-        if (__scrt_native_dllmain_reason > 1u)
-        {
-            safe = 1;
-        }
-        else
-        {
-            safe = 0;
-        }
-        return safe != 0;
+        return __scrt_native_dllmain_reason > 1u;
     }
 
     [SecuritySafeCritical]
@@ -2382,16 +2372,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool NeedsNativeInitialization()
     {
-        int num;
-        if (cal() && !bir || cam() && !biy && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized)
-        {
-            num = 1;
-        }
-        else
-        {
-            num = 0;
-        }
-        return num != 0;
+        return cal() && !bir || cam() && !biy && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -2484,15 +2465,15 @@ internal partial class Module1
     [PrePrepareMethod]
     [SecurityCritical]
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-    internal static void DomainUnload(object A_0, EventArgs A_1)
+    internal static void DomainUnload(object sender, EventArgs e)
     {
         if (Initialized != 0 && Interlocked.Exchange(ref Uninitialized, 1) == 0)
         {
-            bool lastDomain = Interlocked.Decrement(ref bis) == 0;
+            bool lastDomain = Interlocked.Decrement(ref InitializedDomainCount) == 0;
             RunAppExitCallbacks();
             if (lastDomain)
             {
-                cbg();
+                UninitializeDefaultDomain();
             }
         }
         return;
@@ -2505,11 +2486,11 @@ internal partial class Module1
     {
         try
         {
-            bool lastDomain = Interlocked.Decrement(ref bis) == 0;
+            bool lastDomain = Interlocked.Decrement(ref InitializedDomainCount) == 0;
             RunAppExitCallbacks();
             if (lastDomain)
             {
-                cbg();
+                UninitializeDefaultDomain();
             }
         }
         catch (Exception nestedException)
@@ -2542,7 +2523,7 @@ internal partial class Module1
     [SecurityCritical]
     internal static unsafe void Initialize(CrtImplementationDetails.LanguageSupport* self)
     {
-        bool flag = false;
+        bool counted = false;
         RuntimeHelpers.PrepareConstrainedRegions();
         try
         {
@@ -2553,14 +2534,14 @@ internal partial class Module1
             }
             finally
             {
-                Interlocked.Increment(ref bis);
-                flag = true;
+                Interlocked.Increment(ref InitializedDomainCount);
+                counted = true;
             }
             cbd(self);
         }
         catch (Exception ex)
         {
-            if (flag)
+            if (counted)
             {
                 Cleanup(self, ex);
             }
@@ -2568,7 +2549,7 @@ internal partial class Module1
         }
         catch
         {
-            if (flag)
+            if (counted)
             {
                 Cleanup(self, null);
             }
@@ -2632,7 +2613,7 @@ internal partial class Module1
     internal static unsafe void SetLockObject(object value)
     {
         lockHandle = null;
-        cbs(value);
+        StoreLockObject(value);
         return;
     }
 
@@ -2641,16 +2622,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsLockInitialized()
     {
-        int num;
-        if (cbt() == null)
-        {
-            num = 0;
-        }
-        else
-        {
-            num = 1;
-        }
-        return num != 0;
+        return GetLockObject() != null;
     }
 
     [DebuggerStepThrough]
@@ -2673,7 +2645,7 @@ internal partial class Module1
         lockRefCount = lockRefCount - 1;
         if (lockRefCount == 0)
         {
-            cbu();
+            FreeLockHandle();
         }
         return;
     }
@@ -2682,14 +2654,14 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static void EnterLock()
     {
-        Monitor.Enter(cbt());
+        Monitor.Enter(GetLockObject());
     }
 
     [DebuggerStepThrough]
     [SecurityCritical]
     internal static void ExitLock()
     {
-        Monitor.Exit(cbt());
+        Monitor.Exit(GetLockObject());
     }
 
     [DebuggerStepThrough]
@@ -2739,67 +2711,66 @@ internal partial class Module1
     [SecurityCritical]
     internal static unsafe int _atexit_helper(delegate*<void> func, uint* __pexit_list_size, delegate*<void>** __ponexitend_e, delegate*<void>** __ponexitbegin_e)
     {
-        bool flag = true;
         delegate*<void> added = null;
         if (func == null)
         {
             return -1;
         }
-        if (TryEnterLock() == flag)
+        if (TryEnterLock())
         {
             try
             {
                 try
                 {
-                    delegate*<void>* structPtr = (delegate*<void>*)DecodePointer((void*)*__ponexitbegin_e);
-                    delegate*<void>* structPtr2 = (delegate*<void>*)DecodePointer((void*)*__ponexitend_e);
-                    int cb = (int)((nint)structPtr2 - (nint)structPtr);
-                    if ((uint)(*(int*)__pexit_list_size - 1) < ((uint)cb >> 2))
+                    delegate*<void>* begin = (delegate*<void>*)DecodePointer((void*)*__ponexitbegin_e);
+                    delegate*<void>* end = (delegate*<void>*)DecodePointer((void*)*__ponexitend_e);
+                    int usedBytes = (int)((nint)end - (nint)begin);
+                    if ((uint)(*(int*)__pexit_list_size - 1) < ((uint)usedBytes >> 2))
                     {
                         try
                         {
-                            uint num;
-                            uint val = (uint)(*(int*)__pexit_list_size * 4);
-                            if (val < 2048u)
+                            uint growth;
+                            uint listBytes = (uint)(*(int*)__pexit_list_size * 4);
+                            if (listBytes < 2048u)
                             {
-                                num = val;
+                                growth = listBytes;
                             }
                             else
                             {
-                                num = 2048u;
+                                growth = 2048u;
                             }
-                            IntPtr newSize = new IntPtr((int)(val + num));
-                            IntPtr oldBlock = new IntPtr((void*)structPtr);
+                            IntPtr newSize = new IntPtr((int)(listBytes + growth));
+                            IntPtr oldBlock = new IntPtr((void*)begin);
                             IntPtr newBlock = Marshal.ReAllocHGlobal(oldBlock, newSize);
-                            structPtr2 = (delegate*<void>*)((nint)newBlock.ToPointer() + cb);
-                            structPtr = (delegate*<void>*)newBlock.ToPointer();
-                            uint val2 = (uint)(*(int*)__pexit_list_size);
-                            uint num3;
-                            if (512u < val2)
+                            end = (delegate*<void>*)((nint)newBlock.ToPointer() + usedBytes);
+                            begin = (delegate*<void>*)newBlock.ToPointer();
+                            uint listSize = (uint)(*(int*)__pexit_list_size);
+                            uint increment;
+                            if (512u < listSize)
                             {
-                                num3 = 512u;
+                                increment = 512u;
                             }
                             else
                             {
-                                num3 = val2;
+                                increment = listSize;
                             }
-                            *(int*)__pexit_list_size = (int)(val2 + num3);
+                            *(int*)__pexit_list_size = (int)(listSize + increment);
                         }
                         catch (OutOfMemoryException)
                         {
                             IntPtr newSize = new IntPtr(*(int*)__pexit_list_size * 4 + 16);
-                            IntPtr oldBlock = new IntPtr((void*)structPtr);
+                            IntPtr oldBlock = new IntPtr((void*)begin);
                             IntPtr newBlock = Marshal.ReAllocHGlobal(oldBlock, newSize);
-                            structPtr2 = (delegate*<void>*)((nint)newBlock.ToPointer() - (nint)structPtr + (nint)structPtr2);
-                            structPtr = (delegate*<void>*)newBlock.ToPointer();
+                            end = (delegate*<void>*)((nint)newBlock.ToPointer() - (nint)begin + (nint)end);
+                            begin = (delegate*<void>*)newBlock.ToPointer();
                             *(int*)__pexit_list_size = *(int*)__pexit_list_size + 4;
                         }
                     }
-                    *(int*)structPtr2 = (int)(nint)func;
-                    structPtr2 = (delegate*<void>*)((nint)structPtr2 + 4);
+                    *(int*)end = (int)(nint)func;
+                    end = (delegate*<void>*)((nint)end + 4);
                     added = func;
-                    *__ponexitbegin_e = (delegate*<void>*)EncodePointer((void*)structPtr);
-                    *__ponexitend_e = (delegate*<void>*)EncodePointer((void*)structPtr2);
+                    *__ponexitbegin_e = (delegate*<void>*)EncodePointer((void*)begin);
+                    *__ponexitend_e = (delegate*<void>*)EncodePointer((void*)end);
                 }
                 catch (OutOfMemoryException)
                 {
@@ -2821,14 +2792,13 @@ internal partial class Module1
     [SecurityCritical]
     internal static unsafe int _initatexit_m()
     {
-        bool flag = true;
         int num = 0;
-        if (InitializeLock() == flag)
+        if (InitializeLock())
         {
             IntPtr intPtr = Marshal.AllocHGlobal(128);
-            bji = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
-            bjm = bji;
-            bjj = 32u;
+            __onexitbegin_m = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
+            __onexitend_m = __onexitbegin_m;
+            __exit_list_size = 32u;
             num = 1;
         }
         return num;
@@ -2838,8 +2808,7 @@ internal partial class Module1
     [SecurityCritical]
     internal static unsafe int _initatexit_app_domain()
     {
-        bool flag = true;
-        if (InitializeLock() == flag)
+        if (InitializeLock())
         {
             IntPtr intPtr = Marshal.AllocHGlobal(128);
             __onexitbegin_app_domain = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
