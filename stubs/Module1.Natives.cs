@@ -92,11 +92,11 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void* MapBuyHeadNode(std.gx* map);
+    internal static extern unsafe void* MapBuyHeadNode(std.map* map);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void* SetBuyHeadNode(std.jg* set);
+    internal static extern unsafe void* SetBuyHeadNode(std.set* set);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]

@@ -65,12 +65,12 @@ namespace std
     public struct gn { }
     public struct gs { }
     public struct gu { }
-    public struct gx { }
+    public struct map { }
     public struct gy { }
     public struct hi { }
     public struct hk { }
-    public struct ih { }
-    public struct iw { }
-    public struct jf { }
-    public struct jg { }
+    public struct vector { }
+    public struct tree { }
+    public struct tree_node { }
+    public struct set { }
 }

@@ -1635,13 +1635,13 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void DeallocateMapNode(std.gx* node)
+    internal static unsafe void DeallocateMapNode(std.map* node)
     {
         DeallocateArray((void*)*(int*)node, 1u, 44u);
         return;
     }
 
-    internal static unsafe std.gx* ConstructMap(std.gx* map, std.gy* _Parg)
+    internal static unsafe std.map* ConstructMap(std.map* map, std.gy* _Parg)
     {
         *(int*)map = 0;
         *(int*)((nint)map + 4) = 0;
@@ -2036,19 +2036,19 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe std.hi* VectorEnd(std.ih* vector, std.hi* result)
+    internal static unsafe std.hi* VectorEnd(std.vector* vector, std.hi* result)
     {
         *(int*)result = *(int*)((nint)vector + 4);
         return result;
     }
 
-    internal static unsafe std.hi* VectorBegin(std.ih* vector, std.hi* result)
+    internal static unsafe std.hi* VectorBegin(std.vector* vector, std.hi* result)
     {
         *(int*)result = *(int*)vector;
         return result;
     }
 
-    internal static unsafe void DestroyVector(std.ih* vector)
+    internal static unsafe void DestroyVector(std.vector* vector)
     {
         VectorTidy(vector);
         return;
@@ -2129,7 +2129,7 @@ internal partial class Module1
         return handle;
     }
 
-    internal static unsafe std.hk* TreeBegin(std.iw* tree, std.hk* result)
+    internal static unsafe std.hk* TreeBegin(std.tree* tree, std.hk* result)
     {
         *(int*)result = *(int*)tree;
         return result;
@@ -2207,7 +2207,7 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe void VectorTidy(std.ih* vector)
+    internal static unsafe void VectorTidy(std.vector* vector)
     {
         uint first = (uint)(*(int*)vector);
         if (first != 0u)
@@ -2220,21 +2220,21 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe void DeallocateSetNode(std.jg* node)
+    internal static unsafe void DeallocateSetNode(std.set* node)
     {
         DeallocateArray((void*)*(int*)node, 1u, 24u);
         return;
     }
 
-    internal static unsafe void EraseTree(std.iw* tree, std.jf* _Rootnode)
+    internal static unsafe void EraseTree(std.tree* tree, std.tree_node* _Rootnode)
     {
-        std.jf* pNode = _Rootnode;
+        std.tree_node* pNode = _Rootnode;
         if (*(sbyte*)((nint)_Rootnode + 13) == 0)
         {
             do
             {
-                EraseTree(tree, (std.jf*)*(int*)((nint)pNode + 8));
-                pNode = (std.jf*)*(int*)pNode;
+                EraseTree(tree, (std.tree_node*)*(int*)((nint)pNode + 8));
+                pNode = (std.tree_node*)*(int*)pNode;
                 DeallocateArray((void*)_Rootnode, 1u, 24u);
                 _Rootnode = pNode;
             }
@@ -2243,7 +2243,7 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe std.jg* ConstructSet(std.jg* set, std.ca* _Parg)
+    internal static unsafe std.set* ConstructSet(std.set* set, std.ca* _Parg)
     {
         *(int*)set = 0;
         *(int*)((nint)set + 4) = 0;
